@@ -1,0 +1,129 @@
+using System;
+using Daldatec.Engine;
+using System.Diagnostics;
+using Daldatec.Internal;
+using System.Collections.Generic;
+using Daldatec.Internal.Engine;
+using System.Collections;
+
+namespace Daldatec.Engine
+{
+    [Daldatec.Internal.Engine.Engine()]
+    [ DebuggerTypeProxy( typeof( GroupCollection.GroupCollection_DebugView ) ) ]
+    [ DebuggerDisplay( "Count = {Count}" ) ]
+    public sealed partial class GroupCollection : EngineObject, IList< Daldatec.Engine.Group >
+    {
+        [DebuggerBrowsable( DebuggerBrowsableState.Never )]
+        private IntPtr rep_;
+        
+        unsafe static GroupCollection()
+        {
+            init_Class();
+        }
+        
+        /// <summary>
+        /// Unlike the other wrappers, the pointer is passed on without a cast to a native type.
+        /// </summary>
+        internal static unsafe Daldatec.Engine.EngineObject create( System.IntPtr ptr )
+        {
+            if ( ptr == IntPtr.Zero ) {
+                return null;
+            }
+            GroupCollection rep = new GroupCollection( EngineObjectConstructor.Noop );
+            System.IntPtr _object = new System.IntPtr( ptr.ToPointer() );
+            rep.init( _object );
+            return rep;
+        }
+        
+        protected GroupCollection( EngineObjectConstructor dummy ) : base( dummy )
+        {
+        }
+        
+        protected unsafe void init( System.IntPtr rep )
+        {
+            System.IntPtr _object = new System.IntPtr( rep.ToPointer() );
+            // CECore.Dotnet:Daldatec.Engine.EngineObject
+            base.init( _object );
+            // CETactical.Dotnet:Daldatec.Engine.GroupCollection
+            rep_ = rep;
+        }
+
+        /// <summary>
+        /// Checks run in order: disposed, null array, negative index, rank, then space. Example:
+        /// Length 5, arrayIndex 3 and Count 3 throw because only 2 slots remain.
+        /// </summary>
+        public void CopyTo( Daldatec.Engine.Group[] array, int arrayIndex )
+        {
+            if ( IsDisposed ) {
+                throw new ObjectDisposedException( "Cannot access disposed GroupCollection." );
+            }
+            if ( array == null ) {
+                throw new ArgumentNullException( "array" );
+            }
+            if ( arrayIndex < 0 ) {
+                throw new ArgumentOutOfRangeException( "arrayIndex" );
+            }
+            if ( array.Rank != 1 ) {
+                throw new ArgumentException( "The array is not one-dimensional.", "array" );
+            }
+            if ( ( ( array.Length - arrayIndex ) < Count ) ) { 
+                // Not enough space from arrayIndex to end of array.
+                throw new ArgumentException( "The array is not large enough.", "array" );
+            } else {               
+                // Count is read once before the loop, so a change in size during the copy is not
+                // seen by the bound.
+                for ( int j = 0, count = Count; (j != count); ++j )
+                {
+                    array[ ( j + arrayIndex ) ] = this[ j ];
+                }            
+            }
+        }
+        
+        /// <summary>
+        /// A disposed collection throws here instead of handing back an enumerator over a released
+        /// object.
+        /// </summary>
+        public IEnumerator< Daldatec.Engine.Group > GetEnumerator()
+        {
+            if ( IsDisposed ) {
+                throw new ObjectDisposedException( "Cannot access disposed GroupCollection." );
+            }
+            return new Daldatec.Internal.Engine.ListEnumerator<Group>( this );
+        }
+        
+        public IEnumerator GetEnumeratorNonGeneric()
+        {
+            return GetEnumerator();
+        }
+        
+        IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return this.GetEnumeratorNonGeneric();
+        }
+        
+        /// <summary>
+        /// Shown in the debugger in place of the collection; it copies all items through CopyTo, so
+        /// viewing a disposed collection throws.
+        /// </summary>
+        internal sealed class GroupCollection_DebugView
+        {
+            private GroupCollection coll_;
+            
+            public GroupCollection_DebugView( GroupCollection coll )
+            {
+                coll_ = coll;
+            }
+            
+            [ DebuggerBrowsable( DebuggerBrowsableState.RootHidden ) ]
+            public Group[] Items
+            {
+                get
+                {
+                    Group[] items = new Group[coll_.Count];
+                    coll_.CopyTo( items, 0 );
+                    return items;                    
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+using Daldatec.Engine;
+using System.Diagnostics;
+using Daldatec.Internal;
+using System.Collections.Generic;
+using Daldatec.Internal.Engine;
+using System.Collections;
+
+namespace Daldatec.Engine
+{
+    [Daldatec.Internal.Engine.Engine()]
+    public partial class GroupEnumerator : EngineObject, IEnumerator< Daldatec.Engine.Group >
+    {
+        [DebuggerBrowsable( DebuggerBrowsableState.Never )]
+        private IntPtr rep_;
+        
+        unsafe static GroupEnumerator()
+        {
+            init_Class();
+        }
+        
+        /// <summary>
+        /// Returns null for a zero pointer; otherwise the native enumerator is wrapped.
+        /// </summary>
+        internal static unsafe Daldatec.Engine.EngineObject create( System.IntPtr ptr )
+        {
+            if ( ptr == IntPtr.Zero ) {
+                return null;
+            }
+            GroupEnumerator rep = new GroupEnumerator( EngineObjectConstructor.Noop );
+            CamGroupEnumerator* arg = ( CamGroupEnumerator* )( ptr.ToPointer() );
+            System.IntPtr value = new System.IntPtr( arg );
+            rep.init( value );
+            return rep;
+        }
+        
+        protected GroupEnumerator( EngineObjectConstructor dummy ) : base( dummy )
+        {
+        }
+        
+        /// <summary>
+        /// Binds the base EngineObject before rep_ is set.
+        /// </summary>
+        protected unsafe void init( System.IntPtr rep )
+        {
+            System.IntPtr _object = new System.IntPtr( rep.ToPointer() );
+            // CECore.Dotnet:Daldatec.Engine.EngineObject
+            base.init( _object );
+            // CETactical.Dotnet:Daldatec.Engine.GroupEnumerator
+            rep_ = rep;
+        }
+        
+        /// <summary>
+        /// The non-generic Current forwards to the typed Current, so both give the same Group.
+        /// </summary>
+        object IEnumerator.Current
+        {
+            get
+            {
+                return Current;
+            }
+        }
+    }
+}
