@@ -1,0 +1,21 @@
+// Plays the host's part through the engine stand-in in stubs/ and uses the wrappers.
+using System;
+using Daldatec.Engine;
+using Daldatec.Internal.Engine;
+
+static class Program
+{
+    static IntPtr New( string type )
+    {
+        return Module1.New( "CETactical.Dotnet:Daldatec.Engine." + type );
+    }
+
+    static void Main()
+    {
+        foreach ( string type in new[] { "App6BCreateToolParameters", "App6CDraft1CreateToolParameters",
+            "MilStd2525BCreateToolParameters", "App6BParameters", "MilStd2525BParameters", "GroupDataSetQuery", "Group" } ) {
+            EngineObject obj = Factory.CreateInstance( New( type ) );
+            Console.WriteLine( "wrapped native " + type + " as " + obj.GetType().Name );
+        }
+    }
+}
