@@ -10,12 +10,27 @@ static class Program
         return Module1.New( "CETactical.Dotnet:Daldatec.Engine." + type );
     }
 
+    static string Name( Group group )
+    {
+        return "group #" + group.InstanceId;
+    }
+
     static void Main()
     {
         foreach ( string type in new[] { "App6BCreateToolParameters", "App6CDraft1CreateToolParameters",
             "MilStd2525BCreateToolParameters", "App6BParameters", "MilStd2525BParameters", "GroupDataSetQuery", "Group" } ) {
             EngineObject obj = Factory.CreateInstance( New( type ) );
             Console.WriteLine( "wrapped native " + type + " as " + obj.GetType().Name );
+        }
+
+        GroupCollection groups = ( GroupCollection )Factory.CreateInstance( New( "GroupCollection" ) );
+        for ( int i = 0; i < 3; ++i ) {
+            Group group = ( Group )Factory.CreateInstance( New( "Group" ) );
+            groups.Add( group );
+            Console.WriteLine( "added " + Name( group ) );
+        }
+        foreach ( Group group in groups ) {
+            Console.WriteLine( "listed " + Name( group ) );
         }
     }
 }

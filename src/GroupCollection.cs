@@ -48,6 +48,98 @@ namespace Daldatec.Engine
             rep_ = rep;
         }
 
+        public int Count
+        {
+            get
+            {
+                if ( IsDisposed ) {
+                    throw new ObjectDisposedException( "Cannot access disposed GroupCollection." );
+                }
+                return Module1.GroupCollectionCount( rep_ );
+            }
+        }
+
+        public bool IsReadOnly
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Items are wrapped anew on each get; a set stores the native group of the given wrapper.
+        /// </summary>
+        public Daldatec.Engine.Group this[ int index ]
+        {
+            get
+            {
+                if ( ( index < 0 ) || ( index >= Count ) ) {
+                    throw new ArgumentOutOfRangeException( "index" );
+                }
+                return ( Group )Group.create( Module1.GroupCollectionGet( rep_, index ) );
+            }
+            set
+            {
+                if ( ( index < 0 ) || ( index >= Count ) ) {
+                    throw new ArgumentOutOfRangeException( "index" );
+                }
+                Module1.GroupCollectionSet( rep_, index, value.Handle );
+            }
+        }
+
+        public int IndexOf( Daldatec.Engine.Group item )
+        {
+            if ( IsDisposed ) {
+                throw new ObjectDisposedException( "Cannot access disposed GroupCollection." );
+            }
+            return Module1.GroupCollectionIndexOf( rep_, item.Handle );
+        }
+
+        public void Insert( int index, Daldatec.Engine.Group item )
+        {
+            if ( ( index < 0 ) || ( index > Count ) ) {
+                throw new ArgumentOutOfRangeException( "index" );
+            }
+            Module1.GroupCollectionInsert( rep_, index, item.Handle );
+        }
+
+        public void RemoveAt( int index )
+        {
+            if ( ( index < 0 ) || ( index >= Count ) ) {
+                throw new ArgumentOutOfRangeException( "index" );
+            }
+            Module1.GroupCollectionRemoveAt( rep_, index );
+        }
+
+        public void Add( Daldatec.Engine.Group item )
+        {
+            Insert( Count, item );
+        }
+
+        public void Clear()
+        {
+            if ( IsDisposed ) {
+                throw new ObjectDisposedException( "Cannot access disposed GroupCollection." );
+            }
+            Module1.GroupCollectionClear( rep_ );
+        }
+
+        public bool Contains( Daldatec.Engine.Group item )
+        {
+            return ( IndexOf( item ) >= 0 );
+        }
+
+        public bool Remove( Daldatec.Engine.Group item )
+        {
+            int index = IndexOf( item );
+            if ( index < 0 ) {
+                return false;
+            }
+            RemoveAt( index );
+            return true;
+        }
+
         /// <summary>
         /// Checks run in order: disposed, null array, negative index, rank, then space. Example:
         /// Length 5, arrayIndex 3 and Count 3 throw because only 2 slots remain.

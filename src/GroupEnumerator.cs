@@ -51,6 +51,27 @@ namespace Daldatec.Engine
         }
         
         /// <summary>
+        /// The group at the native enumerator's position, or null before the first and past the last.
+        /// </summary>
+        public Daldatec.Engine.Group Current
+        {
+            get
+            {
+                return ( Group )Group.create( Module1.GroupEnumeratorCurrent( rep_ ) );
+            }
+        }
+
+        public bool MoveNext()
+        {
+            return Module1.GroupEnumeratorMoveNext( rep_ );
+        }
+
+        public void Reset()
+        {
+            Module1.GroupEnumeratorReset( rep_ );
+        }
+
+        /// <summary>
         /// The non-generic Current forwards to the typed Current, so both give the same Group.
         /// </summary>
         object IEnumerator.Current
