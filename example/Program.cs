@@ -32,5 +32,15 @@ static class Program
         foreach ( Group group in groups ) {
             Console.WriteLine( "listed " + Name( group ) );
         }
+
+        IntPtr native = New( "GroupDataSet" );
+        GroupDataSet dataSet = ( GroupDataSet )Factory.CreateInstance( native );
+        dataSet.GroupInserted += ( sender, args ) => Console.WriteLine( "inserted " + Name( args.Group ) );
+        dataSet.GroupChanged += ( sender, args ) => Console.WriteLine( "changed " + Name( args.Group ) );
+        dataSet.GroupRemoved += ( sender, args ) => Console.WriteLine( "removed " + Name( args.Group ) );
+        IntPtr changing = groups[ 1 ].Handle;
+        Module1.GroupDataSetInsert( native, changing );
+        Module1.GroupDataSetChange( native, changing );
+        Module1.GroupDataSetRemove( native, changing );
     }
 }

@@ -3,6 +3,8 @@ using Daldatec.Engine;
 using System.Diagnostics;
 using Daldatec.Internal;
 using Daldatec.Internal.Engine;
+using Daldatec.Internal.Tactical;
+using System.Runtime.InteropServices;
 
 namespace Daldatec.Engine
 {
@@ -25,10 +27,72 @@ namespace Daldatec.Engine
         unsafe static GroupDataSet()
         {
             init_Class();
+            instances_ = new InstanceMap<Daldatec.Engine.GroupDataSet>();
+        }
+        
+        /// <summary>
+        /// A zero pointer gives null; the live wrapper of the native data set comes back while it
+        /// is not disposed, otherwise a new one is bound.
+        /// </summary>
+        internal static unsafe Daldatec.Engine.EngineObject create( System.IntPtr ptr )
+        {
+            if ( ptr == IntPtr.Zero ) {
+                return null;
+            }
+            GroupDataSet rep;
+            if ( instances_.TryGetValue( ptr, out rep ) && !rep.IsDisposed ) {
+                return rep;
+            }
+            rep = new GroupDataSet( EngineObjectConstructor.Noop );
+            CamGroupDataSet* arg = ( CamGroupDataSet* )( ptr.ToPointer() );
+            System.IntPtr value = new System.IntPtr( arg );
+            rep.init( value );
+            return rep;
         }
         
         protected GroupDataSet( EngineObjectConstructor dummy ) : base( dummy )
         {
+        }
+        
+        /// <summary>
+        /// Binds MemoryDataSet first, which restores the events, then registers this wrapper for
+        /// the native data set and hands that data set the group callbacks.
+        /// </summary>
+        protected unsafe void init( System.IntPtr rep )
+        {
+            System.IntPtr _object = new System.IntPtr( rep.ToPointer() );
+            // CECore.Dotnet:Daldatec.Engine.MemoryDataSet
+            base.init( _object );
+            // CETactical.Dotnet:Daldatec.Engine.GroupDataSet
+            rep_ = rep;
+            instances_[ rep ] = this;
+            Module1.GroupDataSetSetCallbacks( ( CamGroupDataSet* )( rep.ToPointer() ),
+                Marshal.GetFunctionPointerForDelegate( groupChanged_ ),
+                Marshal.GetFunctionPointerForDelegate( groupRemoved_ ),
+                Marshal.GetFunctionPointerForDelegate( groupInserted_ ) );
+        }
+        
+        // Kept in static fields so that the native side's pointers to them stay valid.
+        private static unsafe readonly CamGroupDataSet_groupChanged groupChanged_ = OnGroupChanged;
+        private static unsafe readonly CamGroupDataSet_groupRemoved groupRemoved_ = OnGroupRemoved;
+        private static unsafe readonly CamGroupDataSet_groupInserted groupInserted_ = OnGroupInserted;
+        
+        private static unsafe void OnGroupChanged( global::CamGroupDataSet* sender, global::CamGroupDataSetEventArgs* args )
+        {
+            GroupDataSet dataSet = instances_[ new IntPtr( sender ) ];
+            dataSet.raise_GroupChanged( dataSet, Converter.ToDotnet( args ) );
+        }
+        
+        private static unsafe void OnGroupRemoved( global::CamGroupDataSet* sender, global::CamGroupDataSetEventArgs* args )
+        {
+            GroupDataSet dataSet = instances_[ new IntPtr( sender ) ];
+            dataSet.raise_GroupRemoved( dataSet, Converter.ToDotnet( args ) );
+        }
+        
+        private static unsafe void OnGroupInserted( global::CamGroupDataSet* sender, global::CamGroupDataSetEventArgs* args )
+        {
+            GroupDataSet dataSet = instances_[ new IntPtr( sender ) ];
+            dataSet.raise_GroupInserted( dataSet, Converter.ToDotnet( args ) );
         }
         
         /// <summary>
@@ -104,6 +168,64 @@ namespace Daldatec.Engine
         private GroupDataSetEventHandler GroupChanged_;
         private GroupDataSetEventHandler GroupRemoved_;
         private GroupDataSetEventHandler GroupInserted_;
+
+        /// <summary>
+        /// Add and remove keep GroupDataSetEvents current for this data set's instance id, so that
+        /// a later wrapper of the same native data set gets the handlers back.
+        /// </summary>
+        public event GroupDataSetEventHandler GroupChanged
+        {
+            add
+            {
+                using ( new GroupDataSetEvents.Lock() ) {
+                    GroupChanged_ += value;
+                    GroupDataSetEvents.GroupChanged[ InstanceId ] = GroupChanged_;
+                }
+            }
+            remove
+            {
+                using ( new GroupDataSetEvents.Lock() ) {
+                    GroupChanged_ -= value;
+                    GroupDataSetEvents.GroupChanged[ InstanceId ] = GroupChanged_;
+                }
+            }
+        }
+
+        public event GroupDataSetEventHandler GroupRemoved
+        {
+            add
+            {
+                using ( new GroupDataSetEvents.Lock() ) {
+                    GroupRemoved_ += value;
+                    GroupDataSetEvents.GroupRemoved[ InstanceId ] = GroupRemoved_;
+                }
+            }
+            remove
+            {
+                using ( new GroupDataSetEvents.Lock() ) {
+                    GroupRemoved_ -= value;
+                    GroupDataSetEvents.GroupRemoved[ InstanceId ] = GroupRemoved_;
+                }
+            }
+        }
+
+        public event GroupDataSetEventHandler GroupInserted
+        {
+            add
+            {
+                using ( new GroupDataSetEvents.Lock() ) {
+                    GroupInserted_ += value;
+                    GroupDataSetEvents.GroupInserted[ InstanceId ] = GroupInserted_;
+                }
+            }
+            remove
+            {
+                using ( new GroupDataSetEvents.Lock() ) {
+                    GroupInserted_ -= value;
+                    GroupDataSetEvents.GroupInserted[ InstanceId ] = GroupInserted_;
+                }
+            }
+        }
         
     }
 

@@ -12,7 +12,32 @@ namespace Daldatec.Engine {
         static internal EventHandlerMap<GroupDataSetEventHandler> GroupRemoved;
         static internal EventHandlerMap<GroupDataSetEventHandler> GroupInserted;
 
+        static GroupDataSetEvents() {
+            syncObject_ = new object();
+            GroupChanged = new EventHandlerMap<GroupDataSetEventHandler>();
+            GroupRemoved = new EventHandlerMap<GroupDataSetEventHandler>();
+            GroupInserted = new EventHandlerMap<GroupDataSetEventHandler>();
+        }
+
         private GroupDataSetEvents() {
+        }
+
+        /// <summary>
+        /// Puts back on a data set's new wrapper the handlers kept for its instance id.
+        /// </summary>
+        internal static void RestoreEvents(ulong instanceId, GroupDataSet dataSet) {
+            GroupDataSetEventHandler handler;
+            lock (syncObject_) {
+                if (GroupChanged.TryGetValue(instanceId, out handler)) {
+                    dataSet.GroupChanged += handler;
+                }
+                if (GroupRemoved.TryGetValue(instanceId, out handler)) {
+                    dataSet.GroupRemoved += handler;
+                }
+                if (GroupInserted.TryGetValue(instanceId, out handler)) {
+                    dataSet.GroupInserted += handler;
+                }
+            }
         }
 
         /// <summary>

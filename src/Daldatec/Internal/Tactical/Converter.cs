@@ -9,9 +9,8 @@ namespace Daldatec.Internal.Tactical {
         public unsafe static Daldatec.Engine.GroupDataSetEventArgs ToDotnet(CamGroupDataSetEventArgs* obj) {
             unsafe {
                 void* group = Module1.GetGroupHandle(obj);
-                // Reads the 32-bit value 4 bytes past the group handle, so only 32 bits of that
-                // value are kept as the pointer.
-                IntPtr ptr = new System.IntPtr(*((int*)((long)group + 4)));
+                // The group handle is two pointer-sized fields; the second is the native group.
+                IntPtr ptr = *((IntPtr*)group + 1);
                 return new Daldatec.Engine.GroupDataSetEventArgs((Daldatec.Engine.Group)Factory.CreateInstance(ptr));
             }
         }
