@@ -46,7 +46,7 @@ public class GroupCollectionTests
         list.RemoveAt( 0 );
         Assert.Equal( new[] { c.Handle }, Handles( ( GroupCollection )Factory.CreateInstance( native ) ) );
         list.Clear();
-        Assert.Equal( 0, list.Count );
+        Assert.Empty( list );
     }
 
     [Fact]
