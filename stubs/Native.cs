@@ -104,19 +104,11 @@ public static unsafe class Module1
     /// <summary>
     /// Host's part: inserting, changing or removing a group calls the data set's matching callback.
     /// </summary>
-    public static void GroupDataSetInsert( IntPtr dataSet, IntPtr group )
-    {
-        Get( dataSet ).Groups.Add( group );
-        Notify( dataSet, Inserted, group );
-    }
+    public static void GroupDataSetInsert( IntPtr dataSet, IntPtr group ) { Notify( dataSet, Inserted, group ); }
 
     public static void GroupDataSetChange( IntPtr dataSet, IntPtr group ) { Notify( dataSet, Changed, group ); }
 
-    public static void GroupDataSetRemove( IntPtr dataSet, IntPtr group )
-    {
-        Get( dataSet ).Groups.Remove( group );
-        Notify( dataSet, Removed, group );
-    }
+    public static void GroupDataSetRemove( IntPtr dataSet, IntPtr group ) { Notify( dataSet, Removed, group ); }
 
     // The event args start with the group handle: two pointer-sized fields, the data set and the group.
     private static void Notify( IntPtr dataSet, int kind, IntPtr group )
