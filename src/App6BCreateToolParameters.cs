@@ -26,9 +26,7 @@ namespace Daldatec.Engine
                 return null;
             }
             App6BCreateToolParameters rep = new App6BCreateToolParameters( EngineObjectConstructor.Noop );
-            CamApp6BCreateToolParameters* arg = ( CamApp6BCreateToolParameters* )( ptr.ToPointer() );
-            System.IntPtr value = new System.IntPtr( arg );
-            rep.init( value );
+            rep.init( ptr );
             return rep;
         }
         
@@ -41,9 +39,8 @@ namespace Daldatec.Engine
         /// </summary>
         protected unsafe void init( System.IntPtr rep )
         {
-            System.IntPtr _object = new System.IntPtr( rep.ToPointer() );
             // CECore.Dotnet:Daldatec.Engine.CreateToolParameters
-            base.init( _object );
+            base.init( rep );
             // CETactical.Dotnet:Daldatec.Engine.App6BCreateToolParameters
             rep_ = rep;
         }

@@ -29,9 +29,7 @@ namespace Daldatec.Engine
                 return null;
             }
             App6BParameters rep = new App6BParameters( EngineObjectConstructor.Noop );
-            CamApp6BParameters* arg = ( CamApp6BParameters* )( ptr.ToPointer() );
-            System.IntPtr value = new System.IntPtr( arg );
-            rep.init( value );
+            rep.init( ptr );
             return rep;
         }
         
@@ -45,9 +43,8 @@ namespace Daldatec.Engine
         /// </summary>
         protected unsafe void init( System.IntPtr rep )
         {
-            System.IntPtr _object = new System.IntPtr( rep.ToPointer() );
             // CECore.Dotnet:Daldatec.Engine.TacticalVisualizerParameters
-            base.init( _object );
+            base.init( rep );
             // CETactical.Dotnet:Daldatec.Engine.App6BParameters
             rep_ = rep;
         }

@@ -26,9 +26,7 @@ namespace Daldatec.Engine
                 return null;
             }
             App6CDraft1CreateToolParameters rep = new App6CDraft1CreateToolParameters( EngineObjectConstructor.Noop );
-            CamApp6CDraft1CreateToolParameters* arg = ( CamApp6CDraft1CreateToolParameters* )( ptr.ToPointer() );
-            System.IntPtr value = new System.IntPtr( arg );
-            rep.init( value );
+            rep.init( ptr );
             return rep;
         }
         
@@ -42,9 +40,8 @@ namespace Daldatec.Engine
         /// </summary>
         protected unsafe void init( System.IntPtr rep )
         {
-            System.IntPtr _object = new System.IntPtr( rep.ToPointer() );
             // CECore.Dotnet:Daldatec.Engine.CreateToolParameters
-            base.init( _object );
+            base.init( rep );
             // CETactical.Dotnet:Daldatec.Engine.App6CDraft1CreateToolParameters
             rep_ = rep;
         }

@@ -27,9 +27,7 @@ namespace Daldatec.Engine
                 return null;
             }
             Group rep = new Group( EngineObjectConstructor.Noop );
-            CamGroup* arg = ( CamGroup* )( ptr.ToPointer() );
-            System.IntPtr value = new System.IntPtr( arg );
-            rep.init( value );
+            rep.init( ptr );
             return rep;
         }
         
@@ -42,9 +40,8 @@ namespace Daldatec.Engine
         /// </summary>
         protected unsafe void init( System.IntPtr rep )
         {
-            System.IntPtr _object = new System.IntPtr( rep.ToPointer() );
             // CECore.Dotnet:Daldatec.Engine.EngineObject
-            base.init( _object );
+            base.init( rep );
             // CETactical.Dotnet:Daldatec.Engine.Group
             rep_ = rep;
         }

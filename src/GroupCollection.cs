@@ -22,7 +22,7 @@ namespace Daldatec.Engine
         }
         
         /// <summary>
-        /// Unlike the other wrappers, the pointer is passed on without a cast to a native type.
+        /// A zero pointer gives null; otherwise the native collection is wrapped.
         /// </summary>
         internal static unsafe Daldatec.Engine.EngineObject create( System.IntPtr ptr )
         {
@@ -30,8 +30,7 @@ namespace Daldatec.Engine
                 return null;
             }
             GroupCollection rep = new GroupCollection( EngineObjectConstructor.Noop );
-            System.IntPtr _object = new System.IntPtr( ptr.ToPointer() );
-            rep.init( _object );
+            rep.init( ptr );
             return rep;
         }
         
@@ -41,9 +40,8 @@ namespace Daldatec.Engine
         
         protected unsafe void init( System.IntPtr rep )
         {
-            System.IntPtr _object = new System.IntPtr( rep.ToPointer() );
             // CECore.Dotnet:Daldatec.Engine.EngineObject
-            base.init( _object );
+            base.init( rep );
             // CETactical.Dotnet:Daldatec.Engine.GroupCollection
             rep_ = rep;
         }

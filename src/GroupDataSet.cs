@@ -44,9 +44,7 @@ namespace Daldatec.Engine
                 return rep;
             }
             rep = new GroupDataSet( EngineObjectConstructor.Noop );
-            CamGroupDataSet* arg = ( CamGroupDataSet* )( ptr.ToPointer() );
-            System.IntPtr value = new System.IntPtr( arg );
-            rep.init( value );
+            rep.init( ptr );
             return rep;
         }
         
@@ -60,13 +58,12 @@ namespace Daldatec.Engine
         /// </summary>
         protected unsafe void init( System.IntPtr rep )
         {
-            System.IntPtr _object = new System.IntPtr( rep.ToPointer() );
             // CECore.Dotnet:Daldatec.Engine.MemoryDataSet
-            base.init( _object );
+            base.init( rep );
             // CETactical.Dotnet:Daldatec.Engine.GroupDataSet
             rep_ = rep;
             instances_[ rep ] = this;
-            Module1.GroupDataSetSetCallbacks( ( CamGroupDataSet* )( rep.ToPointer() ),
+            Module1.GroupDataSetSetCallbacks( ( CamGroupDataSet* )rep,
                 Marshal.GetFunctionPointerForDelegate( groupChanged_ ),
                 Marshal.GetFunctionPointerForDelegate( groupRemoved_ ),
                 Marshal.GetFunctionPointerForDelegate( groupInserted_ ) );

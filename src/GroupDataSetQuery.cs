@@ -26,9 +26,7 @@ namespace Daldatec.Engine
                 return null;
             }
             GroupDataSetQuery rep = new GroupDataSetQuery( EngineObjectConstructor.Noop );
-            CamGroupDataSetQuery* arg = ( CamGroupDataSetQuery* )( ptr.ToPointer() );
-            System.IntPtr value = new System.IntPtr( arg );
-            rep.init( value );
+            rep.init( ptr );
             return rep;
         }
         
@@ -41,9 +39,8 @@ namespace Daldatec.Engine
         /// </summary>
         protected unsafe void init( System.IntPtr rep )
         {
-            System.IntPtr _object = new System.IntPtr( rep.ToPointer() );
             // CECore.Dotnet:Daldatec.Engine.Query
-            base.init( _object );
+            base.init( rep );
             // CETactical.Dotnet:Daldatec.Engine.GroupDataSetQuery
             rep_ = rep;
         }

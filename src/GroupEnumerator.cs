@@ -28,9 +28,7 @@ namespace Daldatec.Engine
                 return null;
             }
             GroupEnumerator rep = new GroupEnumerator( EngineObjectConstructor.Noop );
-            CamGroupEnumerator* arg = ( CamGroupEnumerator* )( ptr.ToPointer() );
-            System.IntPtr value = new System.IntPtr( arg );
-            rep.init( value );
+            rep.init( ptr );
             return rep;
         }
         
@@ -43,9 +41,8 @@ namespace Daldatec.Engine
         /// </summary>
         protected unsafe void init( System.IntPtr rep )
         {
-            System.IntPtr _object = new System.IntPtr( rep.ToPointer() );
             // CECore.Dotnet:Daldatec.Engine.EngineObject
-            base.init( _object );
+            base.init( rep );
             // CETactical.Dotnet:Daldatec.Engine.GroupEnumerator
             rep_ = rep;
         }

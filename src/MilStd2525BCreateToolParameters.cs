@@ -30,9 +30,7 @@ namespace Daldatec.Engine
                 return null;
             }
             MilStd2525BCreateToolParameters rep = new MilStd2525BCreateToolParameters( EngineObjectConstructor.Noop );
-            CamCreateTool2525BParameters* arg = ( CamCreateTool2525BParameters* )( ptr.ToPointer() );
-            System.IntPtr value = new System.IntPtr( arg );
-            rep.init( value );
+            rep.init( ptr );
             return rep;
         }
         
@@ -46,9 +44,8 @@ namespace Daldatec.Engine
         /// </summary>
         protected unsafe void init( System.IntPtr rep )
         {
-            System.IntPtr _object = new System.IntPtr( rep.ToPointer() );
             // CECore.Dotnet:Daldatec.Engine.CreateToolParameters
-            base.init( _object );
+            base.init( rep );
             // CETactical.Dotnet:Daldatec.Engine.MilStd2525BCreateToolParameters
             rep_ = rep;
         }

@@ -33,9 +33,7 @@ namespace Daldatec.Engine
             // The Noop constructor token builds an empty shell, and init then binds the native
             // pointer.
             MilStd2525BParameters rep = new MilStd2525BParameters( EngineObjectConstructor.Noop );
-            CamMilStd2525BParameters* arg = ( CamMilStd2525BParameters* )( ptr.ToPointer() );
-            System.IntPtr value = new System.IntPtr( arg );
-            rep.init( value );
+            rep.init( ptr );
             return rep;
         }
         
@@ -48,9 +46,8 @@ namespace Daldatec.Engine
         /// </summary>
         protected unsafe void init( System.IntPtr rep )
         {
-            System.IntPtr _object = new System.IntPtr( rep.ToPointer() );
             // CECore.Dotnet:Daldatec.Engine.TacticalVisualizerParameters
-            base.init( _object );
+            base.init( rep );
             // CETactical.Dotnet:Daldatec.Engine.MilStd2525BParameters
             rep_ = rep;
         }

@@ -7,16 +7,8 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Threading;
 
-public struct CamGroup { }
 public struct CamGroupDataSet { }
 public struct CamGroupDataSetEventArgs { }
-public struct CamGroupDataSetQuery { }
-public struct CamGroupEnumerator { }
-public struct CamApp6BCreateToolParameters { }
-public struct CamApp6BParameters { }
-public struct CamApp6CDraft1CreateToolParameters { }
-public struct CamCreateTool2525BParameters { }
-public struct CamMilStd2525BParameters { }
 
 public static unsafe class Module1
 {
