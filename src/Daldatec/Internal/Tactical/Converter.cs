@@ -7,12 +7,10 @@ using Daldatec.Internal;
 namespace Daldatec.Internal.Tactical {
     public class Converter {
         public unsafe static Daldatec.Engine.GroupDataSetEventArgs ToDotnet(CamGroupDataSetEventArgs* obj) {
-            unsafe {
-                void* group = Module1.GetGroupHandle(obj);
-                // The group handle is two pointer-sized fields; the second is the native group.
-                IntPtr ptr = *((IntPtr*)group + 1);
-                return new Daldatec.Engine.GroupDataSetEventArgs((Daldatec.Engine.Group)Factory.CreateInstance(ptr));
-            }
+            void* group = Module1.GetGroupHandle(obj);
+            // The group handle is two pointer-sized fields; the second is the native group.
+            IntPtr ptr = *((IntPtr*)group + 1);
+            return new Daldatec.Engine.GroupDataSetEventArgs((Daldatec.Engine.Group)Factory.CreateInstance(ptr));
         }
         private Converter() {
         }
