@@ -1,6 +1,5 @@
 using Daldatec.Engine;
 using Daldatec.Internal.Engine;
-using System.Runtime.InteropServices;
 using Daldatec.Internal.Tactical;
 
 namespace Daldatec.Engine {
@@ -61,7 +60,7 @@ namespace Daldatec.Engine {
                 System.Threading.Monitor.Enter(syncObject_);
             }
 
-            protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            protected virtual void Dispose(bool disposing) {
                 if (disposing) {
                     System.Threading.Monitor.Exit(syncObject_);
                 }
